@@ -1,0 +1,24 @@
+using Android.Graphics;
+using Syvavo.KeyToSteel.Droid.Renderers;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+[assembly: ExportRenderer(typeof(Label), typeof(CustomLabelRenderer))]
+namespace Syvavo.KeyToSteel.Droid.Renderers
+{
+    public class CustomLabelRenderer : LabelRenderer
+    {
+        protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
+        {
+            // The base call creates Control, so the typeface can only be set after it.
+            base.OnElementChanged(e);
+
+            // Only the Bold flag picks the bold file. Italic or no attributes get light. Both
+            // files must exist in the app's Assets under these exact names.
+            var fontFile = Element.FontAttributes.HasFlag(FontAttributes.Bold) ? "IRANSans-Bold-web.ttf" : "IRANSans-Light-web.ttf";
+
+            Typeface typeface = Typeface.CreateFromAsset(Forms.Context.Assets, fontFile);
+            Control.Typeface = typeface;
+        }
+    }
+}
