@@ -1,4 +1,3 @@
-using Syvavo.KeyToSteel.Core.Ontology;
 using Syvavo.KeyToSteel.Core.ViewModels;
 using Xamarin.Forms;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Syvavo.KeyToSteel.Core.Data;
 using Syvavo.KeyToSteel.Core.Framework;
 using Syvavo.KeyToSteel.Core.Models;
@@ -49,13 +50,15 @@ namespace Syvavo.KeyToSteel.Core.Views
                         this.ResetButton.IsEnabled = false;
 
                         // A picker index of 0 or less ("<All>" or no selection) becomes a null id,
-                        // so that filter is left out of the criteria.
+                        // so that filter is left out of the criteria. Countries run 1..16 without
+                        // gaps, but material and product keys have gaps, so those take the key at
+                        // the picked position.
                         SupplierCriteria criteria = new SupplierCriteria
                         {
                                 Name = this.SupplierNameEntry.Text,
                                 CountryId = this.CountryPicker.SelectedIndex <= 0 ? (int?) null : this.CountryPicker.SelectedIndex,
-				MaterialId = this.MaterialPicker.SelectedIndex <= 0 ? (int?) null : this.MaterialPicker.SelectedIndex,
-				ProductId = this.ProductPicker.SelectedIndex <= 0 ? (int?) null : this.ProductPicker.SelectedIndex + 1
+				MaterialId = this.MaterialPicker.SelectedIndex <= 0 ? (int?) null : DataManager.Instance.SupplierMaterials.Keys.ElementAt(this.MaterialPicker.SelectedIndex - 1),
+				ProductId = this.ProductPicker.SelectedIndex <= 0 ? (int?) null : DataManager.Instance.SupplierProducts.Keys.ElementAt(this.ProductPicker.SelectedIndex - 1)
                         };
                         
                         IList<Supplier> list;
