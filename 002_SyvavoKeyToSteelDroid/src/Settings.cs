@@ -3,6 +3,7 @@ using Android.Content;
 using Syvavo.KeyToSteel.Core.Framework;
 using System.Text;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Syvavo.KeyToSteel.Droid.Settings))]
 namespace Syvavo.KeyToSteel.Droid
 {
     /// <summary>

@@ -3,6 +3,7 @@ using Syvavo.KeyToSteel.Core.Framework;
 using System;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(Syvavo.KeyToSteel.Droid.Providers.HUDProvider))]
 namespace Syvavo.KeyToSteel.Droid.Providers
 {
     public class HUDProvider : IHUDProvider
