@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using SQLite;
 using Syvavo.KeyToSteel.Core.Data;
@@ -18,7 +17,7 @@ namespace Syvavo.KeyToSteel.Droid
 
         public SQLiteAsyncConnection GetConnection()
         {
-            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), FileName);
+            var path = Path.Combine(Android.App.Application.Context.FilesDir.AbsolutePath, FileName);
             if (!File.Exists(path))
             {
                 using (var asset = Android.App.Application.Context.Assets.Open(FileName))

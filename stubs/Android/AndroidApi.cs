@@ -1,6 +1,6 @@
 // Stand-in for the parts of Mono.Android that the Droid head calls: the application context,
-// activities, shared preferences, assets, typefaces, bundles and text views. Preferences and
-// assets live where PhoneRuntime.Launch put the app.
+// activities, the private files folder, shared preferences, assets, typefaces, bundles and text
+// views. Files, preferences and assets live where PhoneRuntime.Launch put the app.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,6 +47,8 @@ namespace Android.Content
     public class Context
     {
         public AssetManager Assets { get; } = new AssetManager(PhoneRuntime.AssetFolder);
+
+        public Java.IO.File FilesDir => new Java.IO.File(Directory.CreateDirectory(Path.Combine(PhoneRuntime.PrivateFolder, "files")).FullName);
 
         public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
         {
@@ -154,6 +156,19 @@ namespace Android.Graphics
         {
             return _path;
         }
+    }
+}
+
+namespace Java.IO
+{
+    public class File
+    {
+        public File(string path)
+        {
+            AbsolutePath = path;
+        }
+
+        public string AbsolutePath { get; }
     }
 }
 

@@ -54,12 +54,11 @@ public static class PhoneRuntime
 
     /// <summary>
     /// Starts the assembly's MainLauncher activity with its assets beside the assembly and its
-    /// preferences and files in privateFolder, which Android gives the app as its home.
+    /// preferences and files in privateFolder, which outlasts the run.
     /// </summary>
     public static void Launch(Assembly app, string privateFolder)
     {
         PrivateFolder = Directory.CreateDirectory(privateFolder).FullName;
-        Environment.SetEnvironmentVariable("HOME", PrivateFolder);
         AssetFolder = Path.Combine(Path.GetDirectoryName(app.Location), "Assets");
         Android.App.Application.Context = new Context();
 
@@ -102,16 +101,19 @@ public static class PhoneRuntime
                 if (Ui.Pending > 0)
                 {
                     if (!Ui.TryTake(out work, HangTimeout))
-                        throw new TimeoutException("The app did not become idle.");
+                        throw new TimeoutException("The app did not become idle." + Ui.Pending + " " + Environment.StackTrace);
                     work();
                     continue;
                 }
                 var leaf = Leaf(Page);
                 if (leaf == _shown)
                     break;
+                // A page on screen has its platform, so its alerts are sent at once.
+                foreach (var page in new[] { App.MainPage, Page, leaf })
+                    ((IVisualElementController)page).IsPlatformEnabled = true;
                 _shown?.SendDisappearing();
                 _shown = leaf;
-                leaf?.SendAppearing();
+                leaf.SendAppearing();
             }
         }
         finally
