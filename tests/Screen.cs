@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Syvavo.KeyToSteel.Core.Framework;
@@ -34,13 +35,13 @@ namespace Syvavo.KeyToSteel.Tests
     /// </summary>
     public static class Screen
     {
-        public static Page Page => PhoneRuntime.Page is TabbedPage tabbed ? tabbed.CurrentPage : PhoneRuntime.Page;
+        public static Page Shown => PhoneRuntime.Page is TabbedPage tabbed ? tabbed.CurrentPage : PhoneRuntime.Page;
 
         public static ListView MenuList => ((FlyoutPage)PhoneRuntime.App.MainPage).Flyout.FindByName<ListView>("MenuListView");
 
         public static T Find<T>(string name) where T : Element
         {
-            return Page.FindByName<T>(name) ?? throw new InvalidOperationException($"{Page.GetType().Name} has no {name}");
+            return Shown.FindByName<T>(name) ?? throw new InvalidOperationException($"{Shown.GetType().Name} has no {name}");
         }
 
         public static void Open(string menuItem)
@@ -70,6 +71,22 @@ namespace Syvavo.KeyToSteel.Tests
         public static IEnumerable Items(string list)
         {
             return Find<ListView>(list).ItemsSource;
+        }
+
+        /// <summary>
+        /// Builds row index of a list from its template, as the phone shows it.
+        /// </summary>
+        public static View Row(string list, int index)
+        {
+            var listView = Find<ListView>(list);
+            var cell = (ViewCell)listView.ItemTemplate.CreateContent();
+            cell.BindingContext = listView.ItemsSource.Cast<object>().ElementAt(index);
+            return cell.View;
+        }
+
+        public static List<string> Labels(Element root)
+        {
+            return root.Descendants().OfType<Label>().Select(x => x.Text).ToList();
         }
 
         public static void Tab(int index)
