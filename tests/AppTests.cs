@@ -54,7 +54,11 @@ namespace Syvavo.KeyToSteel.Tests
         public void ChoosingEnglishTurnsTheMenuEnglishAndIsStored()
         {
             ChooseLanguage("Persian / فارسی");
+            var refreshed = false;
+            MenuList.PropertyChanged += (sender, e) => refreshed |= e.PropertyName == nameof(ListView.ItemsSource);
             ChooseLanguage("English / انگلیسی");
+
+            Assert.True(refreshed);
 
             Assert.Equal(new[] { "Home", "Regular Search", "Advanced Search", "Supplier Search", "Language", "About" },
                 MenuList.ItemsSource.Cast<HomeMenuItem>().Select(x => x.Title));
