@@ -16,12 +16,18 @@ namespace Syvavo.KeyToSteel.Tests
     /// Starts the app once per test run through MainActivity on the phone runtime, with a fresh
     /// private folder; the app's singletons live for the whole run, as on a phone.
     /// </summary>
-    public class AppFixture
+    public class AppFixture : IDisposable
     {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "keytosteel-tests-" + Guid.NewGuid().ToString("N"));
+
         public AppFixture()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "keytosteel-tests-" + Guid.NewGuid().ToString("N"));
-            PhoneRuntime.Launch(typeof(MainActivity).Assembly, folder);
+            PhoneRuntime.Launch(typeof(MainActivity).Assembly, _folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
         }
     }
 
