@@ -101,7 +101,7 @@ public static class PhoneRuntime
                 if (Ui.Pending > 0)
                 {
                     if (!Ui.TryTake(out work, HangTimeout))
-                        throw new TimeoutException("The app did not become idle." + Ui.Pending + " " + Environment.StackTrace);
+                        throw new TimeoutException("The app did not become idle.");
                     work();
                     continue;
                 }
