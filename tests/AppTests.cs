@@ -242,6 +242,11 @@ namespace Syvavo.KeyToSteel.Tests
         {
             Assert.Equal("IRANSans-Bold-web.ttf", PhoneRuntime.Draw(new Label { FontAttributes = FontAttributes.Bold }).Control.Typeface.ToString());
             Assert.Equal("IRANSans-Light-web.ttf", PhoneRuntime.Draw(new Label { FontAttributes = FontAttributes.Italic }).Control.Typeface.ToString());
+
+            // A label detached from its renderer leaves the renderer with no element.
+            var renderer = PhoneRuntime.Draw(new Label { FontAttributes = FontAttributes.Bold });
+            renderer.SetElement(null);
+            Assert.Equal("IRANSans-Bold-web.ttf", renderer.Control.Typeface.ToString());
         }
 
         private static void OpenSteelGroups(string grade)

@@ -12,6 +12,9 @@ namespace Syvavo.KeyToSteel.Droid.Renderers
         {
             // The base call creates Control, so the typeface can only be set after it.
             base.OnElementChanged(e);
+            // A detached label leaves no element to pick a font for.
+            if (e.NewElement == null)
+                return;
 
             // Only the Bold flag picks the bold file. Italic or no attributes get light. Both
             // files must exist in the app's Assets under these exact names.
