@@ -14,8 +14,8 @@ namespace Syvavo.KeyToSteel.Droid
     {
         public void Set(string key, string value)
         {
-            var prefences = Application.Context.GetSharedPreferences("KeyToSteel", FileCreationMode.Private);
-            var editor = prefences.Edit();
+            var preferences = Application.Context.GetSharedPreferences("KeyToSteel", FileCreationMode.Private);
+            var editor = preferences.Edit();
             editor.PutString(key, value);
             // Commit writes before returning, so a Get right after sees the new value.
             editor.Commit();
@@ -23,9 +23,9 @@ namespace Syvavo.KeyToSteel.Droid
 
         public string Get(string key)
         {
-            var prefences = Application.Context.GetSharedPreferences("KeyToSteel", FileCreationMode.Private);
+            var preferences = Application.Context.GetSharedPreferences("KeyToSteel", FileCreationMode.Private);
             // An unknown key returns null.
-            return prefences.GetString(key, null);
+            return preferences.GetString(key, null);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Syvavo.KeyToSteel.Core.Views
         /// Each symbol must match the x:Name prefix of a Min/Max Entry pair in the XAML ("C" -&gt;
         /// "CMin", "CMax"); a missing pair makes FindByName return null and the loop throws.
         /// </summary>
-        readonly string[] _strings = new[] { "C", "Si", "Mn", "P", "S", "Cr", "Mo", "Ni", "V", "W", "Ti", "Nb", "Al", "Cu", "Zr" };
+        readonly string[] _elements = new[] { "C", "Si", "Mn", "P", "S", "Cr", "Mo", "Ni", "V", "W", "Ti", "Nb", "Al", "Cu", "Zr" };
 
         public ChemicalCompositionSearchView()
 		{
@@ -31,10 +31,10 @@ namespace Syvavo.KeyToSteel.Core.Views
 
             var chemicalCompositionSearchCriteria = new ChemicalCompositionSearchCriteria();
 
-            foreach (var s in _strings)
+            foreach (var element in _elements)
             {
-                var minEntry = LayoutRoot.FindByName<Entry>($"{s}Min");
-                var maxEntry = LayoutRoot.FindByName<Entry>($"{s}Max");
+                var minEntry = LayoutRoot.FindByName<Entry>($"{element}Min");
+                var maxEntry = LayoutRoot.FindByName<Entry>($"{element}Max");
 
                 var min = minEntry.Text.ToDoubleOrNull();
                 var max = maxEntry.Text.ToDoubleOrNull();
@@ -45,7 +45,7 @@ namespace Syvavo.KeyToSteel.Core.Views
                 if (min.HasValue || max.HasValue)
                     chemicalCompositionSearchCriteria.ChemicalCompositions.Add(new ChemicalCompositionCriteria
                     {
-                        Criteria = s,
+                        Criteria = element,
                         Min = min,
                         Max = max
                     });
@@ -76,10 +76,10 @@ namespace Syvavo.KeyToSteel.Core.Views
 
         void ResetOnClicked(object sender, EventArgs e)
         {
-            foreach (var s in _strings)
+            foreach (var element in _elements)
             {
-                var minEntry = LayoutRoot.FindByName<Entry>($"{s}Min");
-                var maxEntry = LayoutRoot.FindByName<Entry>($"{s}Max");
+                var minEntry = LayoutRoot.FindByName<Entry>($"{element}Min");
+                var maxEntry = LayoutRoot.FindByName<Entry>($"{element}Max");
 
                 minEntry.Text = null;
                 maxEntry.Text = null;

@@ -25,9 +25,9 @@ namespace Syvavo.KeyToSteel.Core.Views
 
             if (selected != null)
             {
-                SteelGroupView materialInfoView = new SteelGroupView(selected);
+                SteelGroupView steelGroupView = new SteelGroupView(selected);
 
-                await RootView.Instance.Navigate(materialInfoView);
+                await RootView.Instance.Navigate(steelGroupView);
             }
         }
     }

@@ -26,8 +26,8 @@ namespace Syvavo.KeyToSteel.Core.Views
                 return;
             // A page can mark itself as navigable, or leave that to its view model; a page with
             // neither always opens.
-            var x = (page as INavigate) ?? page.BindingContext as INavigate;
-            if (x != null && !x.CanNavigateTo)
+            var navigate = (page as INavigate) ?? page.BindingContext as INavigate;
+            if (navigate != null && !navigate.CanNavigateTo)
                 return;
             await RootView.Instance.Navigate(page);
         }

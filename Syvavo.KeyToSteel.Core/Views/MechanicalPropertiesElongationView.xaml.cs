@@ -6,12 +6,12 @@ namespace Syvavo.KeyToSteel.Core.Views
 {
 	public partial class MechanicalPropertiesElongationView : ContentPage
 	{
-		public MechanicalPropertiesElongationView( MaterialMechanicalPropertiesViewViewModel viewViewModel )
+		public MechanicalPropertiesElongationView( MaterialMechanicalPropertiesViewViewModel viewModel )
 		{
 			InitializeComponent();
 			// The XAML bindings, including MaterialInfoView, resolve MechanicalProperties and the
 			// rest against this view model.
-			BindingContext = viewViewModel;
+			BindingContext = viewModel;
 		}
 
 		private void ListViewOnItemSelected( object sender, SelectedItemChangedEventArgs e )

@@ -5,10 +5,10 @@ namespace Syvavo.KeyToSteel.Core.Views
 {
     public partial class MechanicalPropertiesHardnessView : ContentPage
     {
-        public MechanicalPropertiesHardnessView(MaterialMechanicalPropertiesViewViewModel viewViewModel)
+        public MechanicalPropertiesHardnessView(MaterialMechanicalPropertiesViewViewModel viewModel)
         {
             InitializeComponent();
-            BindingContext = viewViewModel;
+            BindingContext = viewModel;
         }
 
         private void ListViewOnItemSelected(object sender, SelectedItemChangedEventArgs e)

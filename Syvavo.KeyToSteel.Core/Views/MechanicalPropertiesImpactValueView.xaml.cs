@@ -6,11 +6,11 @@ namespace Syvavo.KeyToSteel.Core.Views
 {
     public partial class MechanicalPropertiesImpactValueView : ContentPage
     {
-        public MechanicalPropertiesImpactValueView(MaterialMechanicalPropertiesViewViewModel viewViewModel)
+        public MechanicalPropertiesImpactValueView(MaterialMechanicalPropertiesViewViewModel viewModel)
         {
             InitializeComponent();
             // The XAML bindings, including MaterialInfoView's, resolve against this view model.
-            BindingContext = viewViewModel;
+            BindingContext = viewModel;
         }
 
 	    void ListViewOnItemSelected(object sender, SelectedItemChangedEventArgs e)

@@ -5,11 +5,11 @@ namespace Syvavo.KeyToSteel.Core.Views
 {
     public partial class MechanicalPropertiesTensileStressView : ContentPage
     {
-        public MechanicalPropertiesTensileStressView(MaterialMechanicalPropertiesViewViewModel viewViewModel)
+        public MechanicalPropertiesTensileStressView(MaterialMechanicalPropertiesViewViewModel viewModel)
         {
             InitializeComponent();
             // The XAML binds the list to MechanicalProperties on this view model.
-            BindingContext = viewViewModel;
+            BindingContext = viewModel;
         }
 
         void ListViewOnItemSelected(object sender, SelectedItemChangedEventArgs e)

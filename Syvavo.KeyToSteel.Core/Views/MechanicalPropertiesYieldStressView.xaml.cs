@@ -3,10 +3,10 @@ using Xamarin.Forms;
 
 namespace Syvavo.KeyToSteel.Core.Views {
     public partial class MechanicalPropertiesYieldStressView : ContentPage {
-        public MechanicalPropertiesYieldStressView(MaterialMechanicalPropertiesViewViewModel viewViewModel) {
+        public MechanicalPropertiesYieldStressView(MaterialMechanicalPropertiesViewViewModel viewModel) {
             InitializeComponent();
             // The same view model also serves as context for the MaterialInfoView header.
-            BindingContext = viewViewModel;
+            BindingContext = viewModel;
         }
 
         private void ListViewOnItemSelected(object sender, SelectedItemChangedEventArgs e) {

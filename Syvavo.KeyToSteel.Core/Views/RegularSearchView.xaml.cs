@@ -23,9 +23,9 @@ namespace Syvavo.KeyToSteel.Core.Views
             // Index 0 is always "<All>", so a selected index of 0 means no standard filter.
             StandardPicker.Items.Add(Localizer.Instance.GetString("<All>"));
             _countryStandards = DataManager.Instance.CountryStandardDictionary;
-            foreach (var cs in _countryStandards.Keys)
+            foreach (var countryStandard in _countryStandards.Keys)
             {
-                StandardPicker.Items.Add(cs);
+                StandardPicker.Items.Add(countryStandard);
             }
             StandardPicker.SelectedIndex = 0;
         }
@@ -44,17 +44,17 @@ namespace Syvavo.KeyToSteel.Core.Views
                 selectedStandard = _countryStandards[key].Id;
             }
 
-            var x = new RegularSearchCriteria { Material = MaterialEntry.Text, Standard = selectedStandard };
-            IList<Material> ms;
+            var criteria = new RegularSearchCriteria { Material = MaterialEntry.Text, Standard = selectedStandard };
+            IList<Material> materials;
             // Disposing the HUD when the using block ends removes the overlay before any
             // navigation or alert.
             using (new HUD())
             {
-                ms = await DataManager.Instance.GetMaterials(x);
+                materials = await DataManager.Instance.GetMaterials(criteria);
             }
-            if (ms.Count > 0)
+            if (materials.Count > 0)
             {
-                await RootView.Instance.Navigate(new MaterialListView(ms));
+                await RootView.Instance.Navigate(new MaterialListView(materials));
             }
             else
             {

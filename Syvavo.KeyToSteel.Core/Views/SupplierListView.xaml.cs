@@ -15,19 +15,19 @@ namespace Syvavo.KeyToSteel.Core.Views
 
 		private async void SuppliersOnItemSelected ( object sender , SelectedItemChangedEventArgs e )
 		{
-			Supplier s = e.SelectedItem as Supplier;
+			Supplier supplier = e.SelectedItem as Supplier;
 			// Clearing the selection re-raises ItemSelected with null, which the null check
 			// returns on; it also lets the same supplier be tapped again.
 			Suppliers.SelectedItem = null;
 
-			if ( s == null )
+			if ( supplier == null )
 				return;
 
 			SupplierDetails detail;
 
 			// Disposing the HUD ends the busy indicator before navigation starts.
 			using ( new HUD() )
-				detail = await DataManager.Instance.GetSupplierDetails(s.Id);
+				detail = await DataManager.Instance.GetSupplierDetails(supplier.Id);
 
 			await RootView.Instance.Navigate(new SupplierView(detail));
 		}

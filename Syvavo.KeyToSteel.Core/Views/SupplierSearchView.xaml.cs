@@ -18,23 +18,23 @@ namespace Syvavo.KeyToSteel.Core.Views
 			// handler reads as "no filter".
 			var all = Localizer.Instance.GetString("<All>");
 			this.CountryPicker.Items.Add(all);
-			foreach (var i in DataManager.Instance.Countries.Values)
+			foreach (var country in DataManager.Instance.Countries.Values)
 			{
-				this.CountryPicker.Items.Add(i);
+				this.CountryPicker.Items.Add(country);
 			}
 			this.CountryPicker.SelectedIndex = 0;
 
 			this.MaterialPicker.Items.Add(all);
-			foreach (var i in DataManager.Instance.SupplierMaterials.Values)
+			foreach (var material in DataManager.Instance.SupplierMaterials.Values)
 			{
-				this.MaterialPicker.Items.Add(i);
+				this.MaterialPicker.Items.Add(material);
 			}
 			this.MaterialPicker.SelectedIndex = 0;
 
 			this.ProductPicker.Items.Add(all);
-			foreach (var i in DataManager.Instance.SupplierProducts.Values)
+			foreach (var product in DataManager.Instance.SupplierProducts.Values)
 			{
-				this.ProductPicker.Items.Add(i);
+				this.ProductPicker.Items.Add(product);
 			}
 			this.ProductPicker.SelectedIndex = 0;
                 }
@@ -61,17 +61,17 @@ namespace Syvavo.KeyToSteel.Core.Views
 				ProductId = this.ProductPicker.SelectedIndex <= 0 ? (int?) null : DataManager.Instance.SupplierProducts.Keys.ElementAt(this.ProductPicker.SelectedIndex - 1)
                         };
                         
-                        IList<Supplier> list;
+                        IList<Supplier> suppliers;
                         // Disposing the HUD ends it once the lookup returns, before navigation or
                         // the alert.
                         using (new HUD ())
                         {
-                                list = await DataManager.Instance.GetSuppliers (criteria);
+                                suppliers = await DataManager.Instance.GetSuppliers (criteria);
                         }
 
-                        if (list.Count > 0)
+                        if (suppliers.Count > 0)
                         {
-                                await RootView.Instance.Navigate (new SupplierListView (list));
+                                await RootView.Instance.Navigate (new SupplierListView (suppliers));
                         }
                         else
                         {
