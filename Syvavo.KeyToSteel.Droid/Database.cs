@@ -30,7 +30,7 @@ namespace Syvavo.KeyToSteel.Droid
             var connection = new SQLiteAsyncConnection(path);
             // GetSteelGroups writes " " as a string literal, which SQLite only reads as one with
             // double-quoted literals turned on.
-            SQLitePCL.raw.sqlite3_db_config(connection.GetConnection().Handle, 1013 /* SQLITE_DBCONFIG_DQS_DML */, 1, out _);
+            SQLitePCL.raw.sqlite3_db_config(connection.GetConnection().Handle, SQLitePCL.raw.SQLITE_DBCONFIG_DQS_DML, 1, out _);
             return connection;
         }
     }

@@ -552,7 +552,7 @@ namespace Syvavo.KeyToSteel.Core.Data
             {
                 // On the first pass sqlSubClause is null, so no leading " OR " is written;
                 // appending to a null string in C# yields just the appended text.
-                var sql = null as string;
+                string sql = null;
                 if (sqlSubClause != null)
                 {
                     sql = " OR ";
@@ -655,26 +655,16 @@ namespace Syvavo.KeyToSteel.Core.Data
 
             materialProperties.Standard = _standards.First(x => x.Id == materialProperties.StandardId);
 
-            var chemicalCompositions = await _connection.QueryAsync<ChemicalComposition>(@"SELECT Criteria, Min, Max, Approx, Comments FROM ChemicalCompositions
+            materialProperties.ChemicalCompositions = await _connection.QueryAsync<ChemicalComposition>(@"SELECT Criteria, Min, Max, Approx, Comments FROM ChemicalCompositions
                     WHERE MaterialId = ? AND MaterialId2 = ?", id.Id, id.Id2);
 
-            materialProperties.ChemicalCompositions = chemicalCompositions;
+            materialProperties.Fatigues = await _connection.QueryAsync<Fatigue>("SELECT * FROM Fatigue WHERE MaterialId = ? AND MaterialId2 = ?", id.Id, id.Id2);
 
-            var fatigues = await _connection.QueryAsync<Fatigue>("SELECT * FROM Fatigue WHERE MaterialId = ? AND MaterialId2 = ?", id.Id, id.Id2);
+            materialProperties.MechanicalProperties = await _connection.QueryAsync<MechanicalProperties>("SELECT * FROM MechanicalProperties WHERE MaterialId = ? AND MaterialId2 = ?", id.Id, id.Id2);
 
-            materialProperties.Fatigues = fatigues;
+            materialProperties.PropertiesOnElevatedTemperatures = await _connection.QueryAsync<PropertiesOnElevatedTemperature>("SELECT * FROM PropertiesOnElevatedTemp WHERE MaterialId = ? AND MaterialId2 = ?", id.Id, id.Id2);
 
-            var mechanicalProperties = await _connection.QueryAsync<MechanicalProperties>("SELECT * FROM MechanicalProperties WHERE MaterialId = ? AND MaterialId2 = ?", id.Id, id.Id2);
-
-            materialProperties.MechanicalProperties = mechanicalProperties;
-
-            var propertiesOnElevatedTemp = await _connection.QueryAsync<PropertiesOnElevatedTemperature>("SELECT * FROM PropertiesOnElevatedTemp WHERE MaterialId = ? AND MaterialId2 = ?", id.Id, id.Id2);
-
-            materialProperties.PropertiesOnElevatedTemperatures = propertiesOnElevatedTemp;
-
-            var crossReferenceMaterials = await GetMaterials(new CrossReferenceCriteria(id.Id));
-
-            materialProperties.CrossReferenceMaterials = crossReferenceMaterials;
+            materialProperties.CrossReferenceMaterials = await GetMaterials(new CrossReferenceCriteria(id.Id));
 
             return materialProperties;
         }
@@ -739,16 +729,12 @@ namespace Syvavo.KeyToSteel.Core.Data
 
         public async Task<SupplierDetails> GetSupplierDetails(string id)
         {
-            var sql1 = "SELECT * FROM Suppliers WHERE Id=?";
-
             // Single throws unless exactly one supplier has this id.
-            var supplier = (await _connection.QueryAsync<SupplierDetails>(sql1, id)).Single();
+            var supplier = (await _connection.QueryAsync<SupplierDetails>("SELECT * FROM Suppliers WHERE Id=?", id)).Single();
 
             supplier.Country = _countries[supplier.CountryId];
 
-            var sql2 = "SELECT MaterialId, ProductId FROM SupplierDelivery WHERE SupplierId=?";
-
-            var products = await _connection.QueryAsync<SupplierProduct>(sql2, id);
+            var products = await _connection.QueryAsync<SupplierProduct>("SELECT MaterialId, ProductId FROM SupplierDelivery WHERE SupplierId=?", id);
 
             foreach (var product in products)
             {

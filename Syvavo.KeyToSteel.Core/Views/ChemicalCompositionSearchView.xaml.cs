@@ -54,7 +54,7 @@ namespace Syvavo.KeyToSteel.Core.Views
             IList<Material> materials;
             // The HUD is disposed when the query completes, before navigation or the alert is
             // shown.
-            using (new HUD{})
+            using (new HUD())
             {
                 materials = await DataManager.Instance.GetMaterials(chemicalCompositionSearchCriteria);
             }

@@ -36,7 +36,7 @@ namespace Syvavo.KeyToSteel.Core.Views
             // reset can start mid-search.
             SearchButton.IsEnabled = false;
             ResetButton.IsEnabled = false;
-            var selectedStandard = default(string);
+            string selectedStandard = null;
             // Index 0 leaves the standard null, so the search is not limited to one standard.
             if (StandardPicker.SelectedIndex > 0)
             {

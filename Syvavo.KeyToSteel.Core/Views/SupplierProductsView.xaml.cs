@@ -1,4 +1,3 @@
-using System.CodeDom.Compiler;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Syvavo.KeyToSteel.Core.Framework;

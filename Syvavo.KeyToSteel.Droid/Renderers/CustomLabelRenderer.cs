@@ -20,8 +20,7 @@ namespace Syvavo.KeyToSteel.Droid.Renderers
             // files must exist in the app's Assets under these exact names.
             var fontFile = Element.FontAttributes.HasFlag(FontAttributes.Bold) ? "IRANSans-Bold-web.ttf" : "IRANSans-Light-web.ttf";
 
-            Typeface typeface = Typeface.CreateFromAsset(Forms.Context.Assets, fontFile);
-            Control.Typeface = typeface;
+            Control.Typeface = Typeface.CreateFromAsset(Forms.Context.Assets, fontFile);
         }
     }
 }
